@@ -7,6 +7,7 @@ using System.Drawing.Drawing2D;
 using System.Runtime.InteropServices;
 using System.Reflection;
 using System.Text;
+using static WavRenvatecEngWrapper.AudioWaveformAnalyzer;
 
 namespace AudioWaveformAnalyzer
 {

@@ -9,7 +9,9 @@ using System.Text;
 using System.Windows.Forms;
 
 
-namespace AudioWaveformAnalyzer
+using AudioWaveformAnalyzer;
+
+namespace WavRenvatecEngWrapper
 {
 	/// <summary>
 	/// Collection of callbacks 

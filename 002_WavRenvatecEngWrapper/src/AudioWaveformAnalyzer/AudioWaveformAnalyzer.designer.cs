@@ -3,7 +3,9 @@ using System.Drawing;
 using System.Windows.Forms;
 
 
-namespace AudioWaveformAnalyzer
+using AudioWaveformAnalyzer;
+
+namespace WavRenvatecEngWrapper
 {
 	public partial class   AudioWaveformAnalyzer : System.Windows.Forms.UserControl
 	{
