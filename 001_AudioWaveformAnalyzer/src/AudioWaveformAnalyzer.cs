@@ -1691,7 +1691,7 @@ namespace AudioWaveformAnalyzer
             lf.lfFaceName = new string(fontNameBuf);
             lf.lfFaceName = lf.lfFaceName.Trim();
 
-            fontText = Font.FromLogFont(lf);
+            fontText = LOGFONT.ToFont(lf);
 
             return m_errorLast;
 		}
@@ -2081,7 +2081,7 @@ namespace AudioWaveformAnalyzer
             lf.lfFaceName = new string(fontNameBuf);
             lf.lfFaceName = lf.lfFaceName.Trim();
 
-            fontText = Font.FromLogFont(lf);
+            fontText = LOGFONT.ToFont(lf);
 
             return m_errorLast;
 		}

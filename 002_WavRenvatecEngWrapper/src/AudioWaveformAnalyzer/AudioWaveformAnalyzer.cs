@@ -1837,7 +1837,7 @@ namespace WavRenvatecEngWrapper
 			// name.
 			lf.lfFaceName = new string(lpFace);
 			lf.lfFaceName = lf.lfFaceName.Trim();
-			fontText = Font.FromLogFont(lf);
+			fontText = LOGFONT.ToFont(lf);
 			return m_errorLast;
 		}
 		/// <summary>
@@ -2337,7 +2337,7 @@ namespace WavRenvatecEngWrapper
 			lf.lfPitchAndFamily = adjLogFont.lfPitchAndFamily;
 			lf.lfFaceName = new string(charArray);
 			lf.lfFaceName = lf.lfFaceName.Trim();
-			fontText = Font.FromLogFont(lf);
+			fontText = LOGFONT.ToFont(lf);
 
 			#endregion
 		
@@ -2662,6 +2662,11 @@ namespace WavRenvatecEngWrapper
 			m_errorLast = (enumWanErrorCodes)WAV.SoundAnalysisCopy(m_nWaveAnalyzerUniqueId, (int)hWndSourceInstance);						
 			return m_errorLast;
 		}
+
+		/// <summary>
+		/// A custom paint function: int f(WANALYZER_PAINT_STRUCT*), given the paint structure's address.
+		/// </summary>
+		public delegate int DrawCallbackFunction(IntPtr pPaintStruct);
 
 		/// <summary>
 		/// This is an advanced but highly funciotnal option which bring advanced developers to the possibility of handle the rendering in a more custmoized way.

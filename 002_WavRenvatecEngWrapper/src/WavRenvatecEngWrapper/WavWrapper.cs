@@ -1,4 +1,5 @@
 using System;
+using System.Runtime.InteropServices;
 
 namespace WavRenvatecEngWrapper
 {
@@ -320,6 +321,70 @@ namespace WavRenvatecEngWrapper
         /// A 4-byte float, matching fVerticalZoomFactor in the general settings.
         /// </summary>
         public float fVerticalZoomFactor;
+    };
+
+    /// <summary>
+    /// A mouse action of the analyzer or the scroller. A class, so the engine fills the caller's
+    /// instance through the pointer it gets.
+    /// </summary>
+    [StructLayout(LayoutKind.Sequential)]
+    internal class MOUSE_ACTION_DESC_2
+    {
+        public int nAction;
+        public uint nFlags;
+        public int xPos;
+        public int yPos;
+        public int nPressPosInPix;
+        public int nPressPosInMs;
+    };
+
+    /// <summary>
+    /// A mouse click on a graphic item; nAction holds the button.
+    /// </summary>
+    [StructLayout(LayoutKind.Sequential)]
+    internal class MOUSE_ACTION_DESC_3
+    {
+        public int nAction;
+        public uint nFlags;
+        public int xPos;
+        public int yPos;
+        public short nUniqueIdGraphItem;
+    };
+
+    /// <summary>
+    /// The Win32 LOGFONT without its face name, which travels as a separate string or buffer.
+    /// </summary>
+    internal struct ADJ_LOGFONT_DLL
+    {
+        public int lfHeight;
+        public int lfWidth;
+        public int lfEscapement;
+        public int lfOrientation;
+        public int lfWeight;
+        public byte lfItalic;
+        public byte lfUnderline;
+        public byte lfStrikeOut;
+        public byte lfCharSet;
+        public byte lfOutPrecision;
+        public byte lfClipPrecision;
+        public byte lfQuality;
+        public byte lfPitchAndFamily;
+    };
+
+    /// <summary>
+    /// Settings of a graphic item's buddy picture, used by the BuddyPicture Set and Params calls.
+    /// </summary>
+    internal struct WANALYZER_BUDDY_PICTURE_DLL
+    {
+        public int colorTransp;
+        public short nTranspFactor;
+        public int nAlignment;
+        public short nResizeWidth;
+        public short nResizeHeight;
+        /// <summary>
+        /// 0 or 1.
+        /// </summary>
+        public short bKeepVisible;
     };
 
     /// <summary>
