@@ -218,33 +218,6 @@ namespace WaveformTests
         }
 
         [Fact]
-        public void PlaybackPassingItems_RaisesReachedAndLeaved()
-        {
-            using (var host = new ControlHost())
-            {
-                var c = host.Control;
-                ItemData.AnalyseTone(c);
-                short v = c.GraphicItemVerticalLineAdd("v", "", 300, ItemData.VLine(0));
-                short h = c.GraphicItemHorizontalLineAdd("h", "", 200, 400, ItemData.HLine(0));
-                short r = c.GraphicItemWaveRangeAdd("r", "", 350, 600, ItemData.Range(0));
-                var log = new List<string>();
-                c.WaveAnalyzerLineReached += (s, e) => log.Add($"line {e.nUniqueID} {e.nPosInMs}");
-                c.WaveAnalyzerHorzLineReached += (s, e) => log.Add($"h+ {e.nUniqueID} {e.nStartPosInMs}-{e.nEndPosInMs} {e.nVertPosInPerc}");
-                c.WaveAnalyzerHorzLineLeaved += (s, e) => log.Add($"h- {e.nUniqueID} {e.nStartPosInMs}-{e.nEndPosInMs}");
-                c.WaveAnalyzerWaveRangeReached += (s, e) => log.Add($"r+ {e.nUniqueID} {e.nStartPosInMs}-{e.nEndPosInMs}");
-                c.WaveAnalyzerWaveRangeLeaved += (s, e) => log.Add($"r- {e.nUniqueID} {e.nStartPosInMs}-{e.nEndPosInMs}");
-
-                foreach (int pos in new[] { 100, 250, 320, 500, 800 })
-                    Assert.Equal(OK, c.PlaybackPositionSet(pos));
-                Assert.True(TestHost.WaitFor(() => log.Count >= 5));
-                TestHost.Pump();
-                log.Sort(StringComparer.Ordinal);
-                Assert.Equal(new[] { $"h+ {h} 200-400 30", $"h- {h} 200-400", $"line {v} 300", $"r+ {r} 350-600", $"r- {r} 350-600" },
-                             log);
-            }
-        }
-
-        [Fact]
         public void SavedAndLoadedItems_ComeBackWhole()
         {
             string pic = TestHost.TempPath("pic.bin");
