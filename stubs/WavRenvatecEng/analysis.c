@@ -132,21 +132,6 @@ static int analyse_pcm(Sound *s, const unsigned char *d, long first, long last,
     return 0;
 }
 
-static unsigned char *read_file(const char *path, long *len)
-{
-    FILE *f = fopen(path, "rb");
-    if (!f) return NULL;
-    unsigned char *buf = NULL;
-    long n = -1;
-    if (fseek(f, 0, SEEK_END) == 0 && (n = ftell(f)) >= 0 && fseek(f, 0, SEEK_SET) == 0) {
-        buf = malloc(n ? n : 1);
-        if (buf && fread(buf, 1, n, f) != (size_t)n) { free(buf); buf = NULL; }
-    }
-    fclose(f);
-    *len = n;
-    return buf;
-}
-
 static uint32_t le32(const unsigned char *p) { return p[0] | p[1] << 8 | p[2] << 16 | (uint32_t)p[3] << 24; }
 static int le16(const unsigned char *p) { return p[0] | p[1] << 8; }
 
@@ -175,7 +160,7 @@ static short analyse_file(Analyzer *a, const char *path, int kind, int mode, int
     if (!path) return wan_fail(ERR_WAN_INVALID_PARAMETER);
     if (kind == 2 && !valid_format(mode, rate, channels)) return wan_fail(ERR_WAN_INVALID_PARAMETER);
     long len;
-    unsigned char *buf = read_file(path, &len);
+    unsigned char *buf = wan_read_file(path, &len);
     if (!buf) return wan_fail(ERR_WAN_FILE_NOT_FOUND);
     const unsigned char *data = buf;
     long dataLen = len;

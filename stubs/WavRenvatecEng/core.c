@@ -1,5 +1,6 @@
 /* core.c - analyzers, the last error and the notifications posted to the control's window
  * (part of the engine stand-in, see engine.c). */
+#include <stdio.h>
 #include <stdlib.h>
 #include <string.h>
 #include <X11/Xlib.h>
@@ -50,6 +51,22 @@ uint16_t *wan_u16dup(const uint16_t *s)
     if (n) memcpy(d, s, n * sizeof *d);
     d[n] = 0;
     return d;
+}
+
+/* A whole file into memory, with a NUL after its bytes; NULL when it cannot be read. */
+unsigned char *wan_read_file(const char *path, long *len)
+{
+    FILE *f = path ? fopen(path, "rb") : NULL;
+    if (!f) return NULL;
+    unsigned char *buf = NULL;
+    long n = -1;
+    if (fseek(f, 0, SEEK_END) == 0 && (n = ftell(f)) >= 0 && fseek(f, 0, SEEK_SET) == 0) {
+        buf = malloc(n + 1);
+        if (buf && fread(buf, 1, n, f) != (size_t)n) { free(buf); buf = NULL; }
+    }
+    fclose(f);
+    if (buf) { buf[n] = 0; *len = n; }
+    return buf;
 }
 
 /* ---- notifications: an X11 ClientMessage that Mono's WinForms driver turns into a posted message ---- */

@@ -456,27 +456,6 @@ static char *utf8_of(const uint16_t *s)
     return out;
 }
 
-/* A whole file into memory; NULL when it cannot be read. */
-static unsigned char *read_file(const char *path, int *len)
-{
-    FILE *f = fopen(path, "rb");
-    if (!f)
-        return NULL;
-    unsigned char *buf = NULL;
-    long n = -1;
-    if (fseek(f, 0, SEEK_END) == 0 && (n = ftell(f)) >= 0 && n < 0x40000000 && fseek(f, 0, SEEK_SET) == 0) {
-        buf = malloc(n + 1);
-        if (buf && fread(buf, 1, n, f) != (size_t)n) {
-            free(buf);
-            buf = NULL;
-        }
-    }
-    fclose(f);
-    if (buf)
-        *len = (int)n;
-    return buf;
-}
-
 /* Gives the item a copy of the picture's bytes and its settings. */
 static short set_picture(Item *it, const unsigned char *bytes, int len, const WANALYZER_BUDDY_PICTURE_DLL *s)
 {
@@ -503,8 +482,8 @@ WAN_API short wanWaveformAnalyzerGraphicItemBuddyPictureSet(int id, short itemId
     if (!path || !s)
         return wan_fail(ERR_WAN_INVALID_PARAMETER);
     char *p = utf8_of(path);
-    int len = 0;
-    unsigned char *bytes = p ? read_file(p, &len) : NULL;
+    long len = 0;
+    unsigned char *bytes = wan_read_file(p, &len);
     free(p);
     if (!bytes)
         return wan_fail(ERR_WAN_FILE_NOT_FOUND);
@@ -954,8 +933,8 @@ WAN_API short wanWaveformAnalyzerGraphicItemsLoad(int id, const char *path)
     Analyzer *a = wan_get(id);
     if (!a)
         return (short)wanGetLastError();
-    int len = 0;
-    unsigned char *buf = path ? read_file(path, &len) : NULL;
+    long len = 0;
+    unsigned char *buf = wan_read_file(path, &len);
     if (!buf)
         return wan_fail(ERR_WAN_FILE_NOT_FOUND);
     short r = load_items(a, buf, len);

@@ -275,14 +275,11 @@ static short load_text(int id, const char *text, size_t len)
 /* Reads a whole file (NUL-terminated, malloc'ed); NULL and the last error set on failure. */
 static char *read_file(const char *path, size_t *len)
 {
-    FILE *f = path ? fopen(path, "rb") : NULL;
-    if (!f) { wan_set_error(ERR_WAN_FILE_NOT_FOUND); return NULL; }
-    char *data = malloc(WAN_TEXT_MAX + 1);
-    size_t n = data ? fread(data, 1, WAN_TEXT_MAX + 1, f) : 0;
-    fclose(f);
-    if (!data || n > WAN_TEXT_MAX) { free(data); wan_set_error(ERR_WAN_UNSUPPORTED_FORMAT); return NULL; }
-    data[n] = 0;
-    *len = n;
+    long n;
+    char *data = (char *)wan_read_file(path, &n);
+    if (!data) { wan_set_error(ERR_WAN_FILE_NOT_FOUND); return NULL; }
+    if (n > WAN_TEXT_MAX) { free(data); wan_set_error(ERR_WAN_UNSUPPORTED_FORMAT); return NULL; }
+    *len = (size_t)n;
     return data;
 }
 

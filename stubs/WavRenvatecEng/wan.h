@@ -113,6 +113,7 @@ Analyzer *wan_find_by_window(int hWnd);
 void wan_post(Analyzer *a, int msg, long wParam, long lParam);   /* posts to a->hWnd; no display: nothing */
 size_t wan_u16len(const uint16_t *s);
 uint16_t *wan_u16dup(const uint16_t *s);        /* NULL → empty string */
+unsigned char *wan_read_file(const char *path, long *len);   /* malloc'ed, NUL added; NULL: unreadable */
 
 /* analysis.c */
 void wan_sound_free(Sound *s);
