@@ -30,9 +30,8 @@ static int sound_alloc(Sound *s, int nPeaks)
     return 1;
 }
 
-void wan_sound_copy(Sound *dst, const Sound *src)
+static void sound_copy(Sound *dst, const Sound *src)
 {
-    if (dst == src) return;
     wan_sound_free(dst);
     if (!src->peakMin[0] || !sound_alloc(dst, src->nPeaks)) return;
     for (int c = 0; c < 2; c++) {
@@ -67,10 +66,8 @@ static void drop_sound(Analyzer *a)
 /* Takes over a finished sound and notifies as an analysis does; START only when asked. */
 static void analysis_finish(Analyzer *a, Sound *s, int postStart)
 {
-    if (&a->sound != s) {
-        wan_sound_free(&a->sound);
-        a->sound = *s;
-    }
+    wan_sound_free(&a->sound);
+    a->sound = *s;
     a->hasSound = 1;
     a->viewBegin = 0;
     a->viewEnd = a->sound.durationMs;
@@ -82,11 +79,6 @@ static void analysis_finish(Analyzer *a, Sound *s, int postStart)
     wan_post(a, UM_WAVE_ANALYSIS_STOP, a->id, a->sound.nPeaks);
     wan_post(a, UM_WAVEANALYZER_RANGE, a->id, 0);
     wan_post(a, UM_WAVEANALYZER_WIDTH, a->id, 0);
-}
-
-void wan_analysis_done(Analyzer *a)
-{
-    analysis_finish(a, &a->sound, 1);
 }
 
 /* Sample `ch` of frame `f` on the 16-bit scale. */
@@ -337,7 +329,7 @@ WAN_API short wanSoundAnalysisCopy(int nAnalyzerUniqueId, int hWndSourceInstance
     if (!src->hasSound) return wan_fail(ERR_WAN_NO_SOUND);
     Sound s;
     memset(&s, 0, sizeof s);
-    wan_sound_copy(&s, &src->sound);
+    sound_copy(&s, &src->sound);
     if (!s.peakMin[0]) return wan_fail(ERR_WAN_INVALID_PARAMETER);
     analysis_finish(a, &s, 1);
     return ERR_WAN_NOERROR;
@@ -361,16 +353,7 @@ WAN_API short wanWaveformAnalyzerFreeMemory(int nAnalyzerUniqueId)
 }
 
 /* ---- results ---- */
-static Analyzer *with_sound(int id)
-{
-    Analyzer *a = wan_get(id);
-    if (a && !a->hasSound) {
-        wan_set_error(ERR_WAN_NO_SOUND);
-        return NULL;
-    }
-    return a;
-}
-#define SOUND_OR_FAIL(a, id) Analyzer *a = with_sound(id); if (!a) return (short)wanGetLastError()
+#define SOUND_OR_FAIL(a, id) Analyzer *a = wan_get_sound(id); if (!a) return (short)wanGetLastError()
 
 WAN_API short wanWaveformAnalyzerGetSoundDurationMs(int nAnalyzerUniqueId, int *nDurationMs)
 {

@@ -79,12 +79,12 @@ static short render(Analyzer *a, int start, int end, int w, int h, int type, uns
         || type < WAVEFORM_LEFT || type > WAVEFORM_MIXED)
         return wan_fail(ERR_WAN_INVALID_PARAMETER);
 
-    /* colours 0x00BBGGRR; -1 (empty) background → white; an empty or invisible peak colour → the inverse */
+    /* colours 0x00BBGGRR; -1 (empty) background → white; an empty peak colour → the inverse */
     int32_t back = a->wave.colorWaveBackground, peak = a->wave.colorWaveLinePeak;
     if (back == -1)
         back = 0xFFFFFF;
     back &= 0xFFFFFF;
-    if (peak == -1 || (peak & 0xFFFFFF) == back)
+    if (peak == -1)
         peak = back ^ 0xFFFFFF;
     peak &= 0xFFFFFF;
 

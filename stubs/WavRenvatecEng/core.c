@@ -28,6 +28,16 @@ Analyzer *wan_get(int id)
     return table[id];
 }
 
+Analyzer *wan_get_sound(int id)
+{
+    Analyzer *a = wan_get(id);
+    if (a && !a->hasSound) {
+        wan_set_error(ERR_WAN_NO_SOUND);
+        return NULL;
+    }
+    return a;
+}
+
 Analyzer *wan_find_by_window(int hWnd)
 {
     for (int i = 1; i <= WAN_MAX_ANALYZERS; i++)
@@ -51,6 +61,11 @@ uint16_t *wan_u16dup(const uint16_t *s)
     if (n) memcpy(d, s, n * sizeof *d);
     d[n] = 0;
     return d;
+}
+
+int wan_hexval(char c)
+{
+    return c >= '0' && c <= '9' ? c - '0' : c >= 'a' && c <= 'f' ? c - 'a' + 10 : c >= 'A' && c <= 'F' ? c - 'A' + 10 : -1;
 }
 
 /* A whole file into memory, with a NUL after its bytes; NULL when it cannot be read. */

@@ -772,11 +772,6 @@ static int read_fields(const char **p, void *s, const Field *fl, int n)
     return 1;
 }
 
-static int hexval(char c)
-{
-    return c >= '0' && c <= '9' ? c - '0' : c >= 'a' && c <= 'f' ? c - 'a' + 10 : c >= 'A' && c <= 'F' ? c - 'A' + 10 : -1;
-}
-
 /* Reads a hex token of `digits`-digit units; returns the malloc'ed units (count in *count), NUL-terminated. */
 static void *read_hex(const char **p, int digits, int *count)
 {
@@ -793,7 +788,7 @@ static void *read_hex(const char **p, int digits, int *count)
     for (int i = 0; out && i < units; i++) {
         unsigned v = 0;
         for (int k = 0; k < digits; k++) {
-            int h = hexval(t[i * digits + k]);
+            int h = wan_hexval(t[i * digits + k]);
             if (h < 0) {
                 free(out);
                 return NULL;

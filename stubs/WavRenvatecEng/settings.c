@@ -172,9 +172,7 @@ static int parse_face(const char *v, uint16_t *face)
             if (v[1] != 'u') return 0;
             c = 0;
             for (int k = 2; k < 6; k++) {
-                char h = v[k];
-                int d = h >= '0' && h <= '9' ? h - '0' : h >= 'a' && h <= 'f' ? h - 'a' + 10 :
-                        h >= 'A' && h <= 'F' ? h - 'A' + 10 : -1;
+                int d = wan_hexval(v[k]);
                 if (d < 0) return 0;
                 c = c * 16 + (unsigned)d;
             }

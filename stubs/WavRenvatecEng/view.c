@@ -5,16 +5,6 @@
 #include <string.h>
 #include "wan.h"
 
-static Analyzer *with_sound(int id)
-{
-    Analyzer *a = wan_get(id);
-    if (a && !a->hasSound) {
-        wan_set_error(ERR_WAN_NO_SOUND);
-        return NULL;
-    }
-    return a;
-}
-
 /* Sets the display range and posts RANGE, and WIDTH when asked. */
 static void set_range(Analyzer *a, int begin, int end, int postWidth)
 {
@@ -41,7 +31,7 @@ WAN_API short wanWaveformAnalyzerGetDisplayRange(int nAnalyzerUniqueId, int *nBe
 
 WAN_API short wanWaveformAnalyzerSetDisplayRange(int nAnalyzerUniqueId, int nBeginPosInMs, int nEndPosInMs)
 {
-    Analyzer *a = with_sound(nAnalyzerUniqueId);
+    Analyzer *a = wan_get_sound(nAnalyzerUniqueId);
     if (!a) return (short)wanGetLastError();
     if (!valid_range(a, nBeginPosInMs, nEndPosInMs)) return wan_fail(ERR_WAN_INVALID_PARAMETER);
     set_range(a, nBeginPosInMs, nEndPosInMs, 1);
@@ -60,7 +50,7 @@ WAN_API short wanWaveformAnalyzerGetDisplayWidth(int nAnalyzerUniqueId, int *nWi
 
 WAN_API short wanWaveformAnalyzerScroll(int nAnalyzerUniqueId, int nPixels)
 {
-    Analyzer *a = with_sound(nAnalyzerUniqueId);
+    Analyzer *a = wan_get_sound(nAnalyzerUniqueId);
     if (!a) return (short)wanGetLastError();
     long long span = a->viewEnd - a->viewBegin, begin = a->viewBegin;
     begin += (long long)nPixels * span / (a->width > 0 ? a->width : 1);
@@ -72,7 +62,7 @@ WAN_API short wanWaveformAnalyzerScroll(int nAnalyzerUniqueId, int nPixels)
 
 WAN_API short wanWaveformAnalyzerZoom(int nAnalyzerUniqueId, short nZoomDirection)
 {
-    Analyzer *a = with_sound(nAnalyzerUniqueId);
+    Analyzer *a = wan_get_sound(nAnalyzerUniqueId);
     if (!a) return (short)wanGetLastError();
     if (nZoomDirection != ZOOM_IN && nZoomDirection != ZOOM_OUT) return wan_fail(ERR_WAN_INVALID_PARAMETER);
     int duration = a->sound.durationMs, span = a->viewEnd - a->viewBegin;
@@ -89,7 +79,7 @@ WAN_API short wanWaveformAnalyzerZoom(int nAnalyzerUniqueId, short nZoomDirectio
 
 WAN_API short wanWaveformAnalyzerZoomToFullSound(int nAnalyzerUniqueId)
 {
-    Analyzer *a = with_sound(nAnalyzerUniqueId);
+    Analyzer *a = wan_get_sound(nAnalyzerUniqueId);
     if (!a) return (short)wanGetLastError();
     set_range(a, 0, a->sound.durationMs, 1);
     return ERR_WAN_NOERROR;
@@ -97,7 +87,7 @@ WAN_API short wanWaveformAnalyzerZoomToFullSound(int nAnalyzerUniqueId)
 
 WAN_API short wanWaveformAnalyzerZoomToSelection(int nAnalyzerUniqueId, int bRemoveSelectionAfterZoom)
 {
-    Analyzer *a = with_sound(nAnalyzerUniqueId);
+    Analyzer *a = wan_get_sound(nAnalyzerUniqueId);
     if (!a) return (short)wanGetLastError();
     if (!a->selAvailable) return wan_fail(ERR_WAN_INVALID_PARAMETER);
     set_range(a, a->selStart, a->selEnd, 1);
@@ -170,7 +160,7 @@ void wan_playback_cross(Analyzer *a, int oldPos, int newPos)
 
 WAN_API short wanWaveformAnalyzerCurrentPlaybackPosSet(int nAnalyzerUniqueId, int nPositionInMs)
 {
-    Analyzer *a = with_sound(nAnalyzerUniqueId);
+    Analyzer *a = wan_get_sound(nAnalyzerUniqueId);
     if (!a) return (short)wanGetLastError();
     if (nPositionInMs < 0 || nPositionInMs > a->sound.durationMs) return wan_fail(ERR_WAN_INVALID_PARAMETER);
     int old = a->playbackPos;
@@ -323,7 +313,7 @@ WAN_API short wanDrawWaveformOnHDC(int nAnalyzerUniqueId, int hDC, int nPosLeft,
                                    int nStartPosInMs, int nEndPosInMs)
 {
     (void)nPosLeft; (void)nPosTop; (void)bUseHalfColorsForPeaks; (void)bShowVerticalLines;
-    Analyzer *a = with_sound(nAnalyzerUniqueId);
+    Analyzer *a = wan_get_sound(nAnalyzerUniqueId);
     if (!a) return (short)wanGetLastError();
     if (!hDC || nWidth <= 0 || nHeight <= 0 || nWaveformType < 0 || nWaveformType > 3 || !valid_range(a, nStartPosInMs, nEndPosInMs))
         return wan_fail(ERR_WAN_INVALID_PARAMETER);

@@ -109,16 +109,16 @@ typedef struct Analyzer {
 void wan_set_error(int code);                   /* the last error for wanGetLastError */
 short wan_fail(int code);                       /* sets the last error, returns the code */
 Analyzer *wan_get(int id);                      /* NULL (and ERR_WAN_INVALID_ANALYZER set) when unknown */
+Analyzer *wan_get_sound(int id);                /* same, and NULL (ERR_WAN_NO_SOUND set) without a sound */
 Analyzer *wan_find_by_window(int hWnd);
 void wan_post(Analyzer *a, int msg, long wParam, long lParam);   /* posts to a->hWnd; no display: nothing */
 size_t wan_u16len(const uint16_t *s);
 uint16_t *wan_u16dup(const uint16_t *s);        /* NULL → empty string */
 unsigned char *wan_read_file(const char *path, long *len);   /* malloc'ed, NUL added; NULL: unreadable */
+int wan_hexval(char c);                         /* a hex digit's value, -1 for another character */
 
 /* analysis.c */
 void wan_sound_free(Sound *s);
-void wan_sound_copy(Sound *dst, const Sound *src);
-void wan_analysis_done(Analyzer *a);            /* posts START/PERC/STOP, sets the range to the sound, posts RANGE/WIDTH */
 
 /* view.c */
 void wan_playback_cross(Analyzer *a, int oldPos, int newPos);   /* REACHED/LEAVED notifications */
