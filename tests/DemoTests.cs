@@ -108,7 +108,7 @@ namespace WaveformTests
         [Fact]
         public void Start_ProgramRunsWithoutError_AndMainFormInitialisesControlAndScroller()
         {
-            // As a user starts it: the executable stays up with nothing printed.
+            // As a user starts it: the executable stays up with nothing of its own printed.
             string exe = Path.Combine(Path.GetDirectoryName(typeof(FormMain).Assembly.Location), "WaveformAnalyzer.exe");
             var psi = new ProcessStartInfo("mono", "\"" + exe + "\"")
             { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true };
@@ -123,7 +123,8 @@ namespace WaveformTests
                     p.WaitForExit();
                 }
                 Assert.False(exited, "the program ended: " + errors.Result + output.Result);
-                Assert.Equal("", errors.Result + output.Result);
+                // Mono's X11 driver now and then prints this line of its own while it sets up the keyboard.
+                Assert.Equal("", (errors.Result + output.Result).Replace("Could not set X locale modifiers\n", ""));
             }
 
             using (var demo = new Demo())
