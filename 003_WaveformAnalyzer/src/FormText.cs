@@ -162,6 +162,7 @@ namespace WaveformAnalyzer
             if (res != DialogResult.OK)
                 return;
             labelTextColor.BackColor = colorDialog1.Color;
+            labelTicksSample.ForeColor = labelTextColor.BackColor;
         }
 
         private void labelTextOutlineColor_Click(object sender, System.EventArgs e)
