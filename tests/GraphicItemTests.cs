@@ -80,12 +80,12 @@ namespace WaveformTests
             return id;
         }
 
-        /// <summary>A stream whose buffer the control may read (GetBuffer), as MemoryStream() gives.</summary>
+        /// <summary>A stream over the bytes, which stand from index 1 of a larger array.</summary>
         public static MemoryStream Stream(byte[] bytes)
         {
-            var ms = new MemoryStream();
-            ms.Write(bytes, 0, bytes.Length);
-            return ms;
+            var padded = new byte[bytes.Length + 1];
+            bytes.CopyTo(padded, 1);
+            return new MemoryStream(padded, 1, bytes.Length, false, true);
         }
 
         public static short Count(Analyzer c, enumGraphicItemType type)
@@ -322,7 +322,7 @@ namespace WaveformTests
                 File.WriteAllBytes(pic, new byte[] { 0x42, 0x4D, 7, 7 });
 
                 Assert.Equal(OK, c.GraphicItemBuddyPictureSetFromFile(v, pic, ItemData.Picture(1)));
-                Assert.Equal(OK, c.GraphicItemBuddyPictureSetFromMemory(h, ItemData.Stream(new byte[] { 1, 2, 3 }), ItemData.Picture(2)));
+                Assert.Equal(OK, c.GraphicItemBuddyPictureSetFromMemory(h, new MemoryStream(new byte[] { 1, 2, 3 }), ItemData.Picture(2)));
                 IntPtr hPic = IntPtr.Zero;
                 Assert.Equal(OK, c.GraphicItemBuddyPictureGet(v, ref hPic));
                 Assert.NotEqual(IntPtr.Zero, hPic);

@@ -107,7 +107,7 @@ namespace WaveformTests
                 Assert.Equal(OK, h.Control.SettingsWaveGet(ref w));
                 foreach (object o in new object[] { g, s, r })
                     StructFields.AssertPlain(o);
-                StructFields.AssertPlain(w, "colorWaveSelBackground");   // not read back by SettingsWaveGet
+                StructFields.AssertPlain(w);
 
                 // FormRulersSettings: rulers shown with ticks, heights >= 15, width >= 35.
                 Assert.True(r.bVisibleLeft && r.bTicksLeft && r.bVisibleRight && r.bTicksRight &&
@@ -141,12 +141,11 @@ namespace WaveformTests
                 Assert.Equal(OK, c.SettingsScrollbarsGet(ref s2));
                 Assert.Equal(StructFields.Dump(s), StructFields.Dump(s2));
 
-                // SettingsWaveGet does not read colorWaveSelBackground back (the control's conversion).
                 var w = StructFields.Mutate(new WANALYZER_WAVEFORM_SETTINGS());
                 var w2 = new WANALYZER_WAVEFORM_SETTINGS();
                 Assert.Equal(OK, c.SettingsWaveSet(w));
                 Assert.Equal(OK, c.SettingsWaveGet(ref w2));
-                Assert.Equal(StructFields.Dump(w, "colorWaveSelBackground"), StructFields.Dump(w2, "colorWaveSelBackground"));
+                Assert.Equal(StructFields.Dump(w), StructFields.Dump(w2));
 
                 // A font handle cannot be read on this host: the rulers keep their font.
                 var r = new WANALYZER_RULERS_SETTINGS();
@@ -180,10 +179,7 @@ namespace WaveformTests
                 Assert.Equal(OK, b.Control.SettingsReset());
                 Assert.Equal(defaults, Snapshot(b.Control));
 
-                var ms = new MemoryStream();
-                byte[] bytes = File.ReadAllBytes(path);
-                ms.Write(bytes, 0, bytes.Length);
-                Assert.Equal(OK, b.Control.SettingsLoadFromMemory(ms));
+                Assert.Equal(OK, b.Control.SettingsLoadFromMemory(new MemoryStream(File.ReadAllBytes(path))));
                 Assert.Equal(changed, Snapshot(b.Control));
 
                 b.Control.SettingsReset();
@@ -370,6 +366,35 @@ namespace WaveformTests
                     form.Close();
                     TestHost.Pump();
                 }
+        }
+
+        [Fact]
+        public void OlderCopy_LoadsFromStreamsOverByteArrays_ReadsBackEveryWaveSetting()
+        {
+            using (var form = new Form { ShowInTaskbar = false })
+            {
+                var c = new WavRenvatecEngWrapper.AudioWaveformAnalyzer { Dock = DockStyle.Fill };
+                form.Controls.Add(c);
+                form.Show();
+                TestHost.Pump();
+                Assert.Equal(OK, c.InitWaveformAnalyzer());
+                var w = StructFields.Mutate(new WANALYZER_WAVEFORM_SETTINGS());
+                var w2 = new WANALYZER_WAVEFORM_SETTINGS();
+                Assert.Equal(OK, c.SettingsWaveSet(w));
+                string path = TestHost.TempPath("older.txt");
+                Assert.Equal(OK, c.SettingsSave(path));
+                Assert.Equal(OK, c.SettingsReset());
+                Assert.Equal(OK, c.SettingsLoadFromMemory(new MemoryStream(File.ReadAllBytes(path))));
+                Assert.Equal(OK, c.SettingsWaveGet(ref w2));
+                Assert.Equal(StructFields.Dump(w), StructFields.Dump(w2));
+
+                short v = c.GraphicItemVerticalLineAdd("v", "", 10, ItemData.VLine(0));
+                Assert.Equal(OK, c.GraphicItemBuddyPictureSetFromMemory(v, new MemoryStream(new byte[] { 1, 2, 3 }), ItemData.Picture(1)));
+                Assert.Equal(OK, c.GraphicItemsSave(path));
+                Assert.Equal(OK, c.GraphicItemsLoadFromMemory(ItemData.Stream(File.ReadAllBytes(path))));
+                form.Close();
+                TestHost.Pump();
+            }
         }
 
         [Fact]

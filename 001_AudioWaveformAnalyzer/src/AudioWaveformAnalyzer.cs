@@ -201,8 +201,9 @@ namespace AudioWaveformAnalyzer
 				    int audioDurationMs = 0;
                     WAV.WaveformAnalyzerGetSoundDurationMs(wParam, ref audioDurationMs);
 				    // The average duration of one peak is the sound length divided by the peak
-				    // count. For example, 60000 ms over 12000 peaks gives 5 ms per peak.
-				    float peakDurationInMs = (float)audioDurationMs / (float)totalPeaksDetected;
+				    // count. For example, 60000 ms over 12000 peaks gives 5 ms per peak; with no
+				    // peaks it is 0.
+				    float peakDurationInMs = totalPeaksDetected > 0 ? (float)audioDurationMs / (float)totalPeaksDetected : 0;
 				    e_wavedone.nTotalPeaksDetected = totalPeaksDetected;
 				    e_wavedone.fPeakDurationInMs = peakDurationInMs;
 				    
@@ -632,8 +633,8 @@ namespace AudioWaveformAnalyzer
 
                 if (m_nWaveAnalyzerUniqueId == -1) m_nWaveAnalyzerUniqueId = 0;
 
-                var brush = new SolidBrush(Color.Black);
-                e.Graphics.FillRectangle(brush, 0, 0, Size.Width, Size.Height);
+                using (var brush = new SolidBrush(Color.Black))
+                    e.Graphics.FillRectangle(brush, 0, 0, Size.Width, Size.Height);
 
                 if (m_strSettings.Equals(""))
                 {
@@ -911,7 +912,7 @@ namespace AudioWaveformAnalyzer
                         com.m_nWaveAnalyzerUniqueId, szSettings, 20000))
                     {
 					    // Get user modifications
-                        var szModifications = new string(szSettings);
+                        var szModifications = new string(szSettings).Split('\0')[0];
                         szModifications = szModifications.Trim();
 
 					    // Reconstruct waveform analyzer with new settings, and start the display over
@@ -1528,9 +1529,9 @@ namespace AudioWaveformAnalyzer
 			dllSettings.nResizeHeight = settings.nResizeHeight;
 			dllSettings.bKeepVisible = (short)(settings.bKeepVisible == true ? 1 : 0);
 
-            // GetBuffer returns the whole underlying array, which can be longer than the data. So
-            // only Length bytes are passed to the engine.
-            byte[] buf = ms.GetBuffer();
+            // ToArray copies the Length bytes of data from the stream's origin, whichever way the
+            // stream was built.
+            byte[] buf = ms.ToArray();
             int cbsize = (int)ms.Length;
 
             m_errorLast = (enumWanErrorCodes)WAV.WaveformAnalyzerGraphicItemBuddyPictureSetFromMemory(m_nWaveAnalyzerUniqueId,
@@ -1863,7 +1864,7 @@ namespace AudioWaveformAnalyzer
 
         public enumWanErrorCodes GraphicItemsLoadFromMemory(System.IO.MemoryStream ms)
 		{
-            byte[] buf = ms.GetBuffer();
+            byte[] buf = ms.ToArray();
             int cbsize = (int)ms.Length;
 
             m_errorLast = (enumWanErrorCodes)WAV.WaveformAnalyzerGraphicItemsLoadFromBuffer(m_nWaveAnalyzerUniqueId,
@@ -2135,6 +2136,7 @@ namespace AudioWaveformAnalyzer
 			settings.nSelectionMode = (enumWaveformSelectionMode)dllSettings.nSelectionMode;
 			IntToColor(dllSettings.colorWaveLineSelPeak, ref settings.colorWaveLineSelPeak);
 			IntToColor(dllSettings.colorWaveLineSelCenter, ref settings.colorWaveLineSelCenter);
+			IntToColor(dllSettings.colorWaveSelBackground, ref settings.colorWaveSelBackground);
 			IntToColor(dllSettings.colorTransparentGlass, ref settings.colorTransparentGlass);
 			settings.nTransparentGlassFactor = dllSettings.nTransparentGlassFactor;
 			IntToColor(dllSettings.colorVolumeLevelLine, ref settings.colorVolumeLevelLine);
@@ -2198,7 +2200,7 @@ namespace AudioWaveformAnalyzer
 
         public enumWanErrorCodes SettingsLoadFromMemory(System.IO.MemoryStream ms)
 		{
-            byte[] buf = ms.GetBuffer();
+            byte[] buf = ms.ToArray();
             int cbsize = (int) ms.Length;
 
             m_errorLast = (enumWanErrorCodes)WAV.WaveformAnalyzerLoadSettingsFromBuffer(m_nWaveAnalyzerUniqueId, 
@@ -2255,14 +2257,14 @@ namespace AudioWaveformAnalyzer
                 string strHourSeparator, string strMsSeparator, int nNumberOfMsDigits)
         {
             // The shared 1024-character szBuffer is reused here and in GetSupportedRawModeDesc.
-            // The string is built from the whole buffer and then trimmed.
+            // The string is the text before the terminator, trimmed.
             int result = WAV.GetFormattedTimeFloat(fTimeInMs, szBuffer, 1024,
                 bShowHour, bShowMs, strHourSeparator, strMsSeparator, (short)nNumberOfMsDigits);
 
             if (result == 0)
             {
                 m_errorLast = enumWanErrorCodes.ERR_WAN_NOERROR;
-                var str = new string(szBuffer);
+                var str = new string(szBuffer).Split('\0')[0];
                 return str.Trim();
             }
 
@@ -2286,7 +2288,7 @@ namespace AudioWaveformAnalyzer
             if (result == 0)
             {
                 m_errorLast = enumWanErrorCodes.ERR_WAN_NOERROR;
-                var str = new string(szBuffer);
+                var str = new string(szBuffer).Split('\0')[0];
                 return str.Trim();
             }
 

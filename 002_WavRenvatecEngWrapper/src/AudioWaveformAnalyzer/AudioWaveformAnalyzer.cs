@@ -356,9 +356,8 @@ namespace WavRenvatecEngWrapper
 					// nSoundDurationMax stays 0 and the per-peak duration is computed from 0.
 					int nResult =WAV.WaveformAnalyzerGetSoundDurationMs(nwParam, ref nSoundDurationMax);
 					// Average time covered by one peak. For example, 60000 ms over 12000 peaks
-					// gives 5.0 ms per peak. The division is done in float, so a zero peak count
-					// does not throw.
-					float fPeakDuration = (float)nSoundDurationMax/nTotalPeaks;
+					// gives 5.0 ms per peak. With no peaks it is 0.
+					float fPeakDuration = nTotalPeaks > 0 ? (float)nSoundDurationMax/nTotalPeaks : 0;
 					//
 					ea2.nTotalPeaksDetected = nTotalPeaks;
 					ea2.fPeakDurationInMs = fPeakDuration;
@@ -692,10 +691,10 @@ namespace WavRenvatecEngWrapper
 				// In the designer no engine instance may exist yet. Id 0 is used so that the
 				// design-time draw calls get a valid-looking id.
 				if(m_nWaveAnalyzerUniqueId == -1)  m_nWaveAnalyzerUniqueId=0;
-				SolidBrush br = new SolidBrush(Color.Black);
 				// The black fill is drawn first, so the native draw paints over a known
 				// background.
-				e.Graphics.FillRectangle(br, 0,0,Size.Width, Size.Height);
+				using (SolidBrush br = new SolidBrush(Color.Black))
+					e.Graphics.FillRectangle(br, 0,0,Size.Width, Size.Height);
 				// With no saved settings, only the empty control background is drawn. With
 				// settings, a preview using those settings is drawn.
 				if (m_strSettings.Equals(""))
@@ -872,9 +871,8 @@ namespace WavRenvatecEngWrapper
 					AudioWaveformAnalyzer awan = this;
 					if (awan.StartEditor(awan.m_nWaveAnalyzerUniqueId, szBuffer, 20000)) 
 					{
-						// The whole buffer is turned into a string. Trim removes the surrounding
-						// white space, but not any NUL characters after the text.
-						String s = new String(szBuffer);
+						// The text before the terminator, with the surrounding white space trimmed.
+						String s = new String(szBuffer).Split('\0')[0];
 						s = s.Trim ();
 						// Assigning Settings both stores the text and pushes it to the engine
 						// instance.
@@ -1649,7 +1647,7 @@ namespace WavRenvatecEngWrapper
 			if (!settings.bKeepVisible) nKeepVisible = 0; else nKeepVisible=1;
 			settingsDLL.bKeepVisible = nKeepVisible;
 			//
-			byte [] pBuffer = ms.GetBuffer();
+			byte [] pBuffer = ms.ToArray();
 			int nLenBuffer = (int)ms.Length;
 			//
 			m_errorLast = (enumWanErrorCodes)WAV.WaveformAnalyzerGraphicItemBuddyPictureSetFromMemory(m_nWaveAnalyzerUniqueId, 
@@ -2077,8 +2075,8 @@ namespace WavRenvatecEngWrapper
 		/// <returns></returns>
 		public enumWanErrorCodes GraphicItemsLoadFromMemory(System.IO.MemoryStream ms)
 		{
-			// Only Length bytes of the stream's internal buffer are meant as graphic item data.
-			byte [] pBuffer = ms.GetBuffer();
+			// The stream's Length bytes, from its origin, are the graphic item data.
+			byte [] pBuffer = ms.ToArray();
 			int nLenBuffer = (int)ms.Length;
 			m_errorLast = (enumWanErrorCodes)WAV.WaveformAnalyzerGraphicItemsLoadFromBuffer(m_nWaveAnalyzerUniqueId, 
 				pBuffer, nLenBuffer);						
@@ -2400,6 +2398,7 @@ namespace WavRenvatecEngWrapper
 			settings.nSelectionMode = (enumWaveformSelectionMode)settingsTemp.nSelectionMode;
 			IntToColor (settingsTemp.colorWaveLineSelPeak, ref settings.colorWaveLineSelPeak);
 			IntToColor (settingsTemp.colorWaveLineSelCenter, ref settings.colorWaveLineSelCenter);
+			IntToColor (settingsTemp.colorWaveSelBackground, ref settings.colorWaveSelBackground);
 			IntToColor (settingsTemp.colorTransparentGlass, ref settings.colorTransparentGlass);
 			settings.nTransparentGlassFactor = settingsTemp.nTransparentGlassFactor;
 			IntToColor (settingsTemp.colorVolumeLevelLine, ref settings.colorVolumeLevelLine);
@@ -2432,8 +2431,6 @@ namespace WavRenvatecEngWrapper
 			settingsTemp.nSelectionMode = (short)settings.nSelectionMode;
 			settingsTemp.colorWaveLineSelPeak = ColorToInt (settings.colorWaveLineSelPeak);
 			settingsTemp.colorWaveLineSelCenter = ColorToInt (settings.colorWaveLineSelCenter);
-			// The selection background color is sent to the engine, but SettingsWaveGet never
-			// reads it back.
 			settingsTemp.colorWaveSelBackground = ColorToInt (settings.colorWaveSelBackground);
 			settingsTemp.colorTransparentGlass = ColorToInt (settings.colorTransparentGlass);
 			settingsTemp.nTransparentGlassFactor = settings.nTransparentGlassFactor;
@@ -2477,7 +2474,7 @@ namespace WavRenvatecEngWrapper
 		/// <returns></returns>
 		public enumWanErrorCodes SettingsLoadFromMemory(System.IO.MemoryStream ms)
 		{
-			byte [] pBuffer = ms.GetBuffer();
+			byte [] pBuffer = ms.ToArray();
 			int nLenBuffer = (int)ms.Length;
 			m_errorLast = (enumWanErrorCodes)WAV.WaveformAnalyzerLoadSettingsFromBuffer(m_nWaveAnalyzerUniqueId, 
 				pBuffer, nLenBuffer);						
@@ -2561,9 +2558,9 @@ namespace WavRenvatecEngWrapper
 			if (nResult == 0)
 			{
 				m_errorLast=enumWanErrorCodes.ERR_WAN_NOERROR; 
-				// The whole 1024-char buffer is converted. Characters left over from an earlier,
-				// longer result can remain after the terminator, and Trim does not remove them.
-				String s = new String(szBuffer);
+				// The text before the terminator; characters left over from an earlier, longer
+				// result stay behind it.
+				String s = new String(szBuffer).Split('\0')[0];
 				s = s.Trim (); 
 				return s;
 			}
@@ -2599,7 +2596,7 @@ namespace WavRenvatecEngWrapper
 			if (result == 0)
 			{
 				m_errorLast=enumWanErrorCodes.ERR_WAN_NOERROR; 
-				String s = new String(szBuffer);
+				String s = new String(szBuffer).Split('\0')[0];
 				s = s.Trim (); 
 				return s;
 			}

@@ -695,9 +695,8 @@ namespace WavRenvatecEngWrapper
 			UInt32 lenBuffer = 256;
 
 			Wavx64.wanGetVersion(psBuffer, lenBuffer);
-			// The string is built from the whole array, so it is always 256 characters long,
-			// including any characters after the terminator written by the engine.
-			string strVersion = new string(psBuffer);
+			// The string is the text before the terminator written by the engine.
+			string strVersion = new string(psBuffer).Split('\0')[0];
 			return strVersion;
 		}
 

@@ -576,9 +576,8 @@ namespace WavRenvatecEngWrapper
             // writes only within the marshalled buffer.
             char[] achar = new char[256];
             wanGetVersion(achar, 256);
-            // The string is built from the whole array, so it is always 256 chars long, whatever
-            // the native code wrote.
-            String value = new String(achar);
+            // The string is the text before the terminator the native code wrote.
+            String value = new String(achar).Split('\0')[0];
             return value;
         }
         public Int32 GetInternalBuild()
