@@ -2558,8 +2558,8 @@ namespace WavRenvatecEngWrapper
 			if (nResult == 0)
 			{
 				m_errorLast=enumWanErrorCodes.ERR_WAN_NOERROR; 
-				// The text before the terminator; characters left over from an earlier, longer
-				// result stay behind it.
+				// Only the text before the terminator is taken, so characters left over from an
+				// earlier, longer result are not returned.
 				String s = new String(szBuffer).Split('\0')[0];
 				s = s.Trim (); 
 				return s;
