@@ -400,7 +400,7 @@ namespace WaveformTests
         [Fact]
         public void OlderCopy_NullSettings_StillInitialises()
         {
-            // The 002 copy compares Settings with != "" where 001 calls Equals: null reaches the engine as no text.
+            // The older copy compares Settings with != "" where the control calls Equals: null reaches the engine as no text.
             using (var form = new Form { ShowInTaskbar = false })
             {
                 var c = new WavRenvatecEngWrapper.AudioWaveformAnalyzer { Dock = DockStyle.Fill };

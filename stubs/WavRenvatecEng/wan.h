@@ -11,7 +11,7 @@
 #define WAN_PEAK_BLOCK_MS 5            /* one min/max pair per channel for every 5 ms block */
 #define WAN_FACE_LEN 32                /* LOGFONT face name, with its terminator */
 
-/* The control's wanMessages: WM_USER + 101 onwards (001 AudioWaveformAnalyzer.cs). */
+/* The control's wanMessages: WM_USER + 101 onwards (AudioWaveformAnalyzer/AudioWaveformAnalyzer.cs). */
 enum {
     UM_SET_LAST_ERROR = 0x0400 + 101,
     UM_WAVE_ANALYSIS_START, UM_WAVE_ANALYSIS_PERC, UM_WAVE_ANALYSIS_STOP,
@@ -26,7 +26,7 @@ enum {
     UM_AUDIO_EXTRACT_START, UM_AUDIO_EXTRACT_PERC, UM_AUDIO_EXTRACT_DONE
 };
 
-/* Values shared with the C# enums (001_AudioWaveformAnalyzer/src/Enums.cs). */
+/* Values shared with the C# enums (AudioWaveformAnalyzer/Enums.cs). */
 enum { ITEM_VERTICAL_LINE = 0, ITEM_HORIZONTAL_LINE = 1, ITEM_WAVE_RANGE = 2 };      /* enumGraphicItemType */
 enum { MASK_VERTICAL_LINES = 1, MASK_HORIZONTAL_LINES = 2, MASK_WAVE_RANGE = 4 };   /* enumGraphicItemMaskValues */
 enum { WAVEFORM_LEFT = 0, WAVEFORM_RIGHT = 1, WAVEFORM_MIXED = 2 };                 /* enumWaveformTypes */

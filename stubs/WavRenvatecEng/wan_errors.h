@@ -1,5 +1,5 @@
 /* wan_errors.h - the status codes of the engine stand-in. The same numbers stand in the C# enum
- * enumWanErrorCodes (001_AudioWaveformAnalyzer/src/Enums.cs): 0 is success, every error is negative. */
+ * enumWanErrorCodes (AudioWaveformAnalyzer/Enums.cs): 0 is success, every error is negative. */
 #ifndef WAN_ERRORS_H
 #define WAN_ERRORS_H
 
