@@ -203,7 +203,7 @@ namespace AudioWaveformAnalyzer
 				    // The average duration of one peak is the sound length divided by the peak
 				    // count. For example, 60000 ms over 12000 peaks gives 5 ms per peak; with no
 				    // peaks it is 0.
-				    float peakDurationInMs = totalPeaksDetected > 0 ? (float)audioDurationMs / (float)totalPeaksDetected : 0;
+				    float peakDurationInMs = totalPeaksDetected > 0 ? (float)audioDurationMs / totalPeaksDetected : 0;
 				    e_wavedone.nTotalPeaksDetected = totalPeaksDetected;
 				    e_wavedone.fPeakDurationInMs = peakDurationInMs;
 				    

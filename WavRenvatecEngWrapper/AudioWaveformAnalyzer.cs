@@ -432,11 +432,11 @@ namespace WavRenvatecEngWrapper
 					WaveAnalyzerLineMovedEventArgs ea7= new WaveAnalyzerLineMovedEventArgs();
 					// The low 16 bits of lParam hold the line's unique id. For example, lParam
 					// 0x00010005 gives id 5.
-					ea7.nUniqueID= (short)((int)nlParam & 0x0000FFFF);
+					ea7.nUniqueID= (short)(nlParam & 0x0000FFFF);
 					// The high 16 bits hold a flag word. In the example 0x00010005 this is 1, so
 					// the move is reported as made by code. The mask-and-shift on int gives a
 					// non-negative value for the flag here.
-					short nReserved = (short)(((int)nlParam & 0xFFFF0000)>>16);
+					short nReserved = (short)((nlParam & 0xFFFF0000)>>16);
 					ea7.bMovedByCode = false;
 					// Only a positive high word counts as a code-driven move. Zero means the user
 					// dragged the line.
@@ -465,7 +465,7 @@ namespace WavRenvatecEngWrapper
 					WaveAnalyzerLineEventArgs ea8= new WaveAnalyzerLineEventArgs();
 					// Only the id is packed in lParam for move-begin. No moved-by-code flag is
 					// decoded for this message.
-					ea8.nUniqueID= (short)((int)nlParam & 0x0000FFFF);
+					ea8.nUniqueID= (short)(nlParam & 0x0000FFFF);
 					WAV.WaveformAnalyzerVerticalLineGetPosition ((short) nwParam, ea8.nUniqueID, ref ea8.nPosInMs);
 					if (WaveAnalyzerLineMoveBegin!=null) { WaveAnalyzerLineMoveBegin(this, ea8); }
 					break;
@@ -474,7 +474,7 @@ namespace WavRenvatecEngWrapper
 					WaveAnalyzerLineEventArgs ea9= new WaveAnalyzerLineEventArgs();
 					// As with move-begin, the final position comes from the engine after the drag
 					// ends.
-					ea9.nUniqueID= (short)((int)nlParam & 0x0000FFFF);
+					ea9.nUniqueID= (short)(nlParam & 0x0000FFFF);
 					WAV.WaveformAnalyzerVerticalLineGetPosition ((short) nwParam, ea9.nUniqueID, ref ea9.nPosInMs);
 					if (WaveAnalyzerLineMoveEnd!=null) { WaveAnalyzerLineMoveEnd(this, ea9); }
 					break;
@@ -483,7 +483,7 @@ namespace WavRenvatecEngWrapper
 					WaveAnalyzerLineEventArgs ea10= new WaveAnalyzerLineEventArgs();
 					// The reached notification carries just the id. The position is looked up at
 					// the moment the message is handled.
-					ea10.nUniqueID= (short)((int)nlParam & 0x0000FFFF);
+					ea10.nUniqueID= (short)(nlParam & 0x0000FFFF);
 					WAV.WaveformAnalyzerVerticalLineGetPosition ((short) nwParam, ea10.nUniqueID, ref ea10.nPosInMs);
 					if (WaveAnalyzerLineReached!=null) { WaveAnalyzerLineReached(this, ea10); }
 					break;
@@ -492,7 +492,7 @@ namespace WavRenvatecEngWrapper
 					WaveAnalyzerHorzLineEventArgs ea13 = new WaveAnalyzerHorzLineEventArgs();
 					// Horizontal lines have both a time span and a vertical position, so two
 					// engine queries fill the arguments.
-					ea13.nUniqueID = (short)((int)nlParam & 0x0000FFFF);
+					ea13.nUniqueID = (short)(nlParam & 0x0000FFFF);
 					WAV.WaveformAnalyzerGraphicItemPositionGet((short)nwParam, ea13.nUniqueID, ref ea13.nStartPosInMs, ref ea13.nEndPosInMs);
 					// nVertPosInPerc is a percentage of the wave area height, as reported by the
 					// engine.
@@ -505,7 +505,7 @@ namespace WavRenvatecEngWrapper
 
 				case wanMessages.UM_WAVEANALYZER_HORZLINE_LEAVED:
 					WaveAnalyzerHorzLineEventArgs ea14 = new WaveAnalyzerHorzLineEventArgs();
-					ea14.nUniqueID = (short)((int)nlParam & 0x0000FFFF);
+					ea14.nUniqueID = (short)(nlParam & 0x0000FFFF);
 					WAV.WaveformAnalyzerGraphicItemPositionGet((short)nwParam, ea14.nUniqueID, ref ea14.nStartPosInMs, ref ea14.nEndPosInMs);
 					WAV.WaveformAnalyzerGraphicItemVertPositionGet((short)nwParam, ea14.nUniqueID, ref ea14.nVertPosInPerc);
 					if (WaveAnalyzerHorzLineLeaved != null)
@@ -518,7 +518,7 @@ namespace WavRenvatecEngWrapper
 					WaveAnalyzerWaveRangeEventArgs ea15 = new WaveAnalyzerWaveRangeEventArgs();
 					// Wave ranges have no vertical position, so only the horizontal span is
 					// queried.
-					ea15.nUniqueID = (short)((int)nlParam & 0x0000FFFF);
+					ea15.nUniqueID = (short)(nlParam & 0x0000FFFF);
 					WAV.WaveformAnalyzerGraphicItemPositionGet((short)nwParam, ea15.nUniqueID, ref ea15.nStartPosInMs, ref ea15.nEndPosInMs);
 					if (WaveAnalyzerWaveRangeReached != null)
 					{
@@ -528,7 +528,7 @@ namespace WavRenvatecEngWrapper
 
 				case wanMessages.UM_WAVEANALYZER_WAVERANGE_LEAVED:
 					WaveAnalyzerWaveRangeEventArgs ea16 = new WaveAnalyzerWaveRangeEventArgs();
-					ea16.nUniqueID = (short)((int)nlParam & 0x0000FFFF);
+					ea16.nUniqueID = (short)(nlParam & 0x0000FFFF);
 					WAV.WaveformAnalyzerGraphicItemPositionGet((short)nwParam, ea16.nUniqueID, ref ea16.nStartPosInMs, ref ea16.nEndPosInMs);
 					if (WaveAnalyzerWaveRangeLeaved != null)
 					{
@@ -538,7 +538,7 @@ namespace WavRenvatecEngWrapper
 
 				case wanMessages.UM_WAVEANALYZER_HORZLINE_MOVE_BEGIN:
 					WaveAnalyzerHorzLineEventArgs ea17= new WaveAnalyzerHorzLineEventArgs();
-					ea17.nUniqueID= (short)((int)nlParam & 0x0000FFFF);
+					ea17.nUniqueID= (short)(nlParam & 0x0000FFFF);
 					WAV.WaveformAnalyzerGraphicItemPositionGet ((short) nwParam, ea17.nUniqueID, ref ea17.nStartPosInMs, ref ea17.nEndPosInMs);
 					WAV.WaveformAnalyzerGraphicItemVertPositionGet ((short) nwParam, ea17.nUniqueID, ref ea17.nVertPosInPerc);
 					if (WaveAnalyzerHorzLineMoveBegin!=null) { WaveAnalyzerHorzLineMoveBegin(this, ea17); }
@@ -546,10 +546,10 @@ namespace WavRenvatecEngWrapper
 
 				case wanMessages.UM_WAVEANALYZER_HORZLINE_MOVED:
 					WaveAnalyzerHorzLineMovingEventArgs ea18= new WaveAnalyzerHorzLineMovingEventArgs();
-					ea18.nUniqueID= (short)((int)nlParam & 0x0000FFFF);
+					ea18.nUniqueID= (short)(nlParam & 0x0000FFFF);
 					// The same id/flag packing as LINE_MOVED is used: low word id, high word
 					// moved-by-code flag.
-					short nReserved2 = (short)(((int)nlParam & 0xFFFF0000)>>16);
+					short nReserved2 = (short)((nlParam & 0xFFFF0000)>>16);
 					ea18.bMovedByCode = false;
 					if (nReserved2>0) ea18.bMovedByCode = true;
 					WAV.WaveformAnalyzerGraphicItemPositionGet ((short) nwParam, ea18.nUniqueID, ref ea18.nStartPosInMs, ref ea18.nEndPosInMs);
@@ -559,7 +559,7 @@ namespace WavRenvatecEngWrapper
 
 				case wanMessages.UM_WAVEANALYZER_HORZLINE_MOVE_END:
 					WaveAnalyzerHorzLineEventArgs ea19= new WaveAnalyzerHorzLineEventArgs();
-					ea19.nUniqueID= (short)((int)nlParam & 0x0000FFFF);
+					ea19.nUniqueID= (short)(nlParam & 0x0000FFFF);
 					WAV.WaveformAnalyzerGraphicItemPositionGet ((short) nwParam, ea19.nUniqueID, ref ea19.nStartPosInMs, ref ea19.nEndPosInMs);
 					WAV.WaveformAnalyzerGraphicItemVertPositionGet ((short) nwParam, ea19.nUniqueID, ref ea19.nVertPosInPerc);
 					if (WaveAnalyzerHorzLineMoveEnd!=null) { WaveAnalyzerHorzLineMoveEnd(this, ea19); }
@@ -583,7 +583,7 @@ namespace WavRenvatecEngWrapper
 					ea20.xPos = actionDescClick.xPos;
 					ea20.yPos = actionDescClick.yPos;				
 					#region Add the type of item that is triggering the event.
-					short nTempType=(short)0;
+					short nTempType=0;
 					// The item type is looked up separately because the click descriptor does not
 					// carry it. If the lookup fails, the type stays 0.
 					WAV.WaveformAnalyzerGraphicItemGetType ((short)nwParam, ea20.nUniqueID, ref nTempType);
@@ -605,7 +605,7 @@ namespace WavRenvatecEngWrapper
 					ea21.xPos = actionDescDblClick.xPos;
 					ea21.yPos = actionDescDblClick.yPos;				
 					#region Add the type of item that is triggering the event.
-					short nTempTypeDblClick=(short)0;
+					short nTempTypeDblClick=0;
 					WAV.WaveformAnalyzerGraphicItemGetType ((short)nwParam, ea21.nUniqueID, ref nTempTypeDblClick);
 					ea21.nGraphicItemType = (enumGraphicItemType)nTempTypeDblClick;
 					#endregion
@@ -1153,7 +1153,7 @@ namespace WavRenvatecEngWrapper
 		public enumWanErrorCodes ZoomIn()
 		{
 			// Zoom direction code 0 zooms in.
-			m_errorLast = (enumWanErrorCodes)WAV.WaveformAnalyzerZoom(m_nWaveAnalyzerUniqueId, 0);
+			m_errorLast = (enumWanErrorCodes)WAV.WaveformAnalyzerZoom(m_nWaveAnalyzerUniqueId, (int)enumWanZoomDirections.WAN_ZOOM_DIRECTION_IN);
 			return m_errorLast;
 		}
 		/// <summary>
@@ -1163,7 +1163,7 @@ namespace WavRenvatecEngWrapper
 		public enumWanErrorCodes ZoomOut()
 		{
 			// Zoom direction code 1 zooms out.
-			m_errorLast = (enumWanErrorCodes)WAV.WaveformAnalyzerZoom(m_nWaveAnalyzerUniqueId, 1);
+			m_errorLast = (enumWanErrorCodes)WAV.WaveformAnalyzerZoom(m_nWaveAnalyzerUniqueId, (int)enumWanZoomDirections.WAN_ZOOM_DIRECTION_OUT);
 			return m_errorLast;
 		}
 		/// <summary>

@@ -91,7 +91,7 @@ namespace WaveformTests
         }
     }
 
-    /// <summary>Analysis of files, raw files and pushed data, and the peak results (issue 3).</summary>
+    /// <summary>Analysis of files, raw files and pushed data, and the peak results.</summary>
     public class AnalysisTests
     {
         const Codes OK = Codes.ERR_WAN_NOERROR, Bad = Codes.ERR_WAN_INVALID_PARAMETER;

@@ -102,7 +102,7 @@ namespace WaveformTests
 
         private static void AssertSameColor(Color expected, Color actual) => Assert.Equal(expected.ToArgb(), actual.ToArgb());
 
-        // Jobs
+        // What a user does: start, open a sound, the three dialogs
         // ------------------------------------------------------------------------
 
         [Fact]
@@ -199,7 +199,7 @@ namespace WaveformTests
                     Swatch(dlg, "labelTexts", Color.FromArgb(1, 250, 2));
                     Assert.Null(Press(dlg, "buttonOK"));
                     Assert.False(dlg.Visible);
-                    Assert.False(((FormRulersSettings)dlg).m_bCancel);
+                    Assert.False(dlg.m_bCancel);
                 });
 
                 OnDialog<FormRulersSettings>(demo.Form.menuSettingsRulers, dlg =>
@@ -218,7 +218,7 @@ namespace WaveformTests
                     // Cancel leaves the applied values as they were.
                     Set(dlg, "textBoxTopTimeHeight", "40");
                     Press(dlg, "buttonCancel");
-                    Assert.True(((FormRulersSettings)dlg).m_bCancel);
+                    Assert.True(dlg.m_bCancel);
                 });
                 var after = new WANALYZER_RULERS_SETTINGS();
                 analyzer.SettingsRulersGet(ref after, ref font);
@@ -259,7 +259,7 @@ namespace WaveformTests
                     Swatch(dlg, "labelBorder", Color.FromArgb(5, 6, 7));
                     Swatch(dlg, "labelWaveformLinePeaks", Color.FromArgb(250, 128, 0));
                     Assert.Null(Press(dlg, "buttonOK"));
-                    Assert.False(((FormScrollerSettings)dlg).m_bCancel);
+                    Assert.False(dlg.m_bCancel);
                 });
 
                 OnDialog<FormScrollerSettings>(demo.Form.menuSettingsScroller, dlg =>
@@ -296,7 +296,7 @@ namespace WaveformTests
                 OnDialog<FormText>(demo.Form.menuGraphicItemsBuddyText, dlg =>
                 {
                     Assert.Equal("Add a new buddy text", dlg.Text);
-                    Assert.Equal(id, ((FormText)dlg).m_nUniqueId);
+                    Assert.Equal(id, dlg.m_nUniqueId);
                     Set(dlg, "textBoxBuddyText", "Chorus");
                     Set(dlg, "textBoxOutlineWidth", "3");
                     Set(dlg, "textBoxTranspFactor", "40");

@@ -6,7 +6,7 @@ using Codes = AudioWaveformAnalyzer.enumWanErrorCodes;
 
 namespace WaveformTests
 {
-    /// <summary>Initialising and tearing down the engine instance of a control (issue 2).</summary>
+    /// <summary>Initialising and tearing down the engine instance of a control.</summary>
     public class InitTests
     {
         [Fact]

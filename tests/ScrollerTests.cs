@@ -6,7 +6,7 @@ using Codes = AudioWaveformAnalyzer.enumWanErrorCodes;
 
 namespace WaveformTests
 {
-    /// <summary>The waveform scroller reached through the control's DisplayWaveformScroller (issue 5).</summary>
+    /// <summary>The waveform scroller reached through the control's DisplayWaveformScroller.</summary>
     public class ScrollerTests
     {
         static IntPtr CreateScroller(ControlHost h)

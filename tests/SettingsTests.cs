@@ -56,7 +56,7 @@ namespace WaveformTests
         }
     }
 
-    /// <summary>The four settings groups, their storage, the Settings property and the visual editor (issue 5).</summary>
+    /// <summary>The four settings groups, their storage, the Settings property and the visual editor.</summary>
     public class SettingsTests
     {
         const Codes OK = Codes.ERR_WAN_NOERROR, BadFormat = Codes.ERR_WAN_UNSUPPORTED_FORMAT;

@@ -7,7 +7,7 @@ using Codes = AudioWaveformAnalyzer.enumWanErrorCodes;
 
 namespace WaveformTests
 {
-    /// <summary>Formatted time, LastError and the About text and box (issue 5).</summary>
+    /// <summary>Formatted time, LastError and the About text and box.</summary>
     public class UtilityTests
     {
         [Fact]

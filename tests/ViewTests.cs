@@ -11,7 +11,7 @@ using Rect = AudioWaveformAnalyzer.enumWaveAnalyzerRectangles;
 
 namespace WaveformTests
 {
-    /// <summary>Display range, zoom, scroll, selection, playback position and the view settings (issue 3).</summary>
+    /// <summary>Display range, zoom, scroll, selection, playback position and the view settings.</summary>
     public class ViewTests
     {
         const Codes OK = Codes.ERR_WAN_NOERROR, Bad = Codes.ERR_WAN_INVALID_PARAMETER;
