@@ -295,7 +295,7 @@ namespace WavRenvatecEngWrapper
 			#region Extract WPARAM and LPARAM
 
 			int nwParam, nlParam;
-			wanMessages wantMessage;
+			wanMessages wanMessage;
 
 			if (IntPtr.Size == 8)
 			{
@@ -315,13 +315,13 @@ namespace WavRenvatecEngWrapper
 
 			// Any message number outside the wanMessages values still casts without error. Such a
 			// message falls through to the default branch and reaches base.WndProc.
-			wantMessage = (wanMessages)m.Msg;
+			wanMessage = (wanMessages)m.Msg;
 
 			#endregion
 
 			// Every engine notification handled here ends in break and is not passed to
 			// base.WndProc. Only unknown messages reach the default window procedure.
-			switch (wantMessage)
+			switch (wanMessage)
 			{
 				#region Mouse over and error managements.
 
